@@ -1,0 +1,45 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+/// <summary>
+/// Not a singleton. Each component builds its own view in Start.
+/// </summary>
+public class S_AdmobNativeAds : MonoBehaviour
+{
+    NativeExpressAdView nativead;
+    private bool nativeLoad;
+    void Start()
+    {
+        RequestNativeAd();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+    void RequestNativeAd()
+    {
+        print("....................");
+        string add = "ca-app-pub-0000000000000000/0000000000";
+        nativead = new NativeExpressAdView(add, new AdSize(280, 250), AdPosition.TopRight);
+        nativead.LoadAd(new AdRequest.Builder().Build());
+        nativead.OnAdFailedToLoad += new System.EventHandler<AdFailedToLoadEventArgs>(HandleOnAdFailLoaded);
+        nativead.OnAdLoaded += new System.EventHandler<System.EventArgs>(HandleOnLoaded);
+    }
+    void HandleOnAdFailLoaded(object obj, System.EventArgs args)
+    {
+        print("Native fail to load");
+        nativeLoad = false;
+    }
+    void HandleOnLoaded(object obj, System.EventArgs args)
+    {
+        print("Native successfuly loaded");
+        nativeLoad = true;
+    }
+    public void ShowNativeAd()
+    {
+        // Every call goes through RequestNativeAd, which creates a new view and replaces the
+        // previous reference, even right after a show.
+        if (nativeLoad) { nativead.Show(); RequestNativeAd(); }
+        else { RequestNativeAd(); }
+    }
+}
