@@ -138,6 +138,7 @@ public class S_AdmobRewardedVideo : MonoBehaviour
     public void HandleRewardBasedVideoClosed(object sender, System.EventArgs e)
     {
         isLoaded = false;
+        requestInterstitial();
     }
 
     // Update is called once per frame
@@ -154,6 +155,6 @@ public class S_AdmobRewardedVideo : MonoBehaviour
     }
     public void show()
     {
-        requestInterstitial();
+        if (Videointerstitial.IsLoaded()) { Videointerstitial.Show(); } else { requestInterstitial(); }
     }
 }
