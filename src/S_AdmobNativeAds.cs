@@ -20,10 +20,19 @@ public class S_AdmobNativeAds : MonoBehaviour
     {
         print("....................");
         string add = "ca-app-pub-0000000000000000/0000000000";
-        nativead = new NativeExpressAdView(add, new AdSize(280, 250), AdPosition.TopRight);
+        // One view for the component: later requests load the next ad into it.
+        if (nativead == null)
+        {
+            nativead = new NativeExpressAdView(add, new AdSize(280, 250), AdPosition.TopRight);
+            nativead.OnAdFailedToLoad += new System.EventHandler<AdFailedToLoadEventArgs>(HandleOnAdFailLoaded);
+            nativead.OnAdLoaded += new System.EventHandler<System.EventArgs>(HandleOnLoaded);
+        }
         nativead.LoadAd(new AdRequest.Builder().Build());
-        nativead.OnAdFailedToLoad += new System.EventHandler<AdFailedToLoadEventArgs>(HandleOnAdFailLoaded);
-        nativead.OnAdLoaded += new System.EventHandler<System.EventArgs>(HandleOnLoaded);
+    }
+    void OnDestroy()
+    {
+        // The view goes with the component, as on a scene change.
+        if (nativead != null) { nativead.Destroy(); }
     }
     void HandleOnAdFailLoaded(object obj, System.EventArgs args)
     {
@@ -37,8 +46,8 @@ public class S_AdmobNativeAds : MonoBehaviour
     }
     public void ShowNativeAd()
     {
-        // Every call goes through RequestNativeAd, which creates a new view and replaces the
-        // previous reference, even right after a show.
+        // Every call goes through RequestNativeAd, which loads the next ad into the same view,
+        // even right after a show.
         if (nativeLoad) { nativead.Show(); RequestNativeAd(); }
         else { RequestNativeAd(); }
     }

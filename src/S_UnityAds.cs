@@ -76,6 +76,7 @@ public class S_UnityAds : MonoBehaviour {
 		// Needs S_AdsSetting to have copied the Unity ID first, and AdsInit calls this after doing
 		// so.
 		Advertisement.Initialize (S_AdsSetting.GetUnityID());
+		instantiated = true;
 		
 		
 		

@@ -149,6 +149,11 @@ namespace GoogleMobileAds.Api
         {
             Console.WriteLine("[GoogleMobileAds] " + format + " hidden: " + adUnitId);
         }
+
+        public void Destroy()
+        {
+            Console.WriteLine("[GoogleMobileAds] " + format + " destroyed: " + adUnitId);
+        }
     }
 
     public class BannerView : AdView

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, not Unity itself: only the members that src/ calls, a flat scene
-// of objects, the lifecycle calls (Awake, OnEnable, Start, OnDisable) and a frame loop that
-// example/ drives through Engine. Nothing is drawn.
+// of objects, the lifecycle calls (Awake, OnEnable, Start, OnDisable, OnDestroy) and a frame loop
+// that example/ drives through Engine. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +27,7 @@ namespace UnityEngine
             {
                 obj.Call("OnDisable");
             }
+            obj.Call("OnDestroy");
             GameObject.scene.Remove(obj);
         }
     }

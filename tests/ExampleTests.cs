@@ -117,9 +117,11 @@ public class ExampleTests
     [Fact]
     public void NativeAdComponentShowsWhatItLoadedInStart()
     {
-        string[] output = Run("", "", "S_AdmobNativeAds ShowNativeAd");
+        string[] output = Run("", "", "S_AdmobNativeAds ShowNativeAd", "", "S_AdmobNativeAds ShowNativeAd", "S_AdsOnClick loadScene 1");
         Assert.Contains("Native successfuly loaded", output);
-        Assert.Equal(new[] { "[GoogleMobileAds] Native express shown: ca-app-pub-0000000000000000/0000000000" }, Shown(output));
+        Assert.Equal(2, Count(output, "[GoogleMobileAds] Native express shown: ca-app-pub-0000000000000000/0000000000"));
+        // The scene change takes the component's view with it.
+        Assert.Equal(1, Count(output, "[GoogleMobileAds] Native express destroyed: ca-app-pub-0000000000000000/0000000000"));
     }
 
     [Fact]
