@@ -119,7 +119,8 @@ public class ExampleTests
     {
         string[] output = Run("", "", "S_AdmobNativeAds ShowNativeAd", "", "S_AdmobNativeAds ShowNativeAd", "S_AdsOnClick loadScene 1");
         Assert.Contains("Native successfuly loaded", output);
-        Assert.Equal(2, Count(output, "[GoogleMobileAds] Native express shown: ca-app-pub-0000000000000000/0000000000"));
+        string shown = "[GoogleMobileAds] Native express shown: ca-app-pub-0000000000000000/0000000000";
+        Assert.Equal(new[] { shown, shown }, Shown(output));
         // The scene change takes the component's view with it.
         Assert.Equal(1, Count(output, "[GoogleMobileAds] Native express destroyed: ca-app-pub-0000000000000000/0000000000"));
     }
