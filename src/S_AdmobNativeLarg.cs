@@ -8,7 +8,7 @@ public class S_AdmobNativeLarg : MonoBehaviour
 {
     public static S_AdmobNativeLarg _instance = null;
 
-    NativeExpressAdView interstitial;
+    NativeExpressAdView nativeAd;
 
     private bool instantiated = false;
 
@@ -57,26 +57,26 @@ public class S_AdmobNativeLarg : MonoBehaviour
         // component.
         if (!_instance.instantiated)
         {
-            _instance.instantiateInterstitital();
+            _instance.instantiateNativeAd();
         }
     }
 
-    void instantiateInterstitital()
+    void instantiateNativeAd()
     {
         string adUnitId = S_AdsSetting.GetNativeLargID();
         print("[S_AdmobNativeLarg]-> instantiateInterstitital ()-ID:" + adUnitId);
         // 280x250 view anchored bottom-left. S_AdmobNativeSmall uses the same width with a height
         // of 100.
-        interstitial = new NativeExpressAdView(adUnitId, new AdSize(280, 250), AdPosition.BottomLeft);
+        nativeAd = new NativeExpressAdView(adUnitId, new AdSize(280, 250), AdPosition.BottomLeft);
         this.instantiated = true;
-        // register Banner informations
+        // register ad events
 
-        interstitial.OnAdLoaded += this.HandleAdLoaded;
-        interstitial.OnAdFailedToLoad += this.HandleAdFailedToLoad;
-        interstitial.OnAdOpening += this.HandleAdOpened;
-        interstitial.OnAdClosed += this.HandleAdClosing;
-        interstitial.OnAdClosed += this.HandleAdClosed;
-        interstitial.OnAdLeavingApplication += this.HandleAdLeftApplication;
+        nativeAd.OnAdLoaded += this.HandleAdLoaded;
+        nativeAd.OnAdFailedToLoad += this.HandleAdFailedToLoad;
+        nativeAd.OnAdOpening += this.HandleAdOpened;
+        nativeAd.OnAdClosed += this.HandleAdClosing;
+        nativeAd.OnAdClosed += this.HandleAdClosed;
+        nativeAd.OnAdLeavingApplication += this.HandleAdLeftApplication;
     }
 
 
@@ -96,7 +96,7 @@ public class S_AdmobNativeLarg : MonoBehaviour
         print("[S_AdmobNativeLarg]-> requestInterstitial ()");
 
         // Plain request with no test devices or keywords.
-        interstitial.LoadAd(new AdRequest.Builder().Build());
+        nativeAd.LoadAd(new AdRequest.Builder().Build());
     }
 
     public void HandleAdLoaded(object sender, System.EventArgs args)
@@ -147,13 +147,13 @@ public class S_AdmobNativeLarg : MonoBehaviour
     /// </summary>
     public void hide()
     {
-        interstitial.Hide();
+        nativeAd.Hide();
     }
     public void show()
     {
         // Does not request again after showing. A new load happens only after a failure, close or
         // leave event clears isLoaded.
-        if (isLoaded) { interstitial.Show(); }
+        if (isLoaded) { nativeAd.Show(); }
         else { requestInterstitial(); }
     }
 }

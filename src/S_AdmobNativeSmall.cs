@@ -8,7 +8,7 @@ public class S_AdmobNativeSmall : MonoBehaviour
 {
     public static S_AdmobNativeSmall _instance = null;
 
-    NativeExpressAdView interstitial;
+    NativeExpressAdView nativeAd;
 
     private bool instantiated = false;
 
@@ -57,27 +57,27 @@ public class S_AdmobNativeSmall : MonoBehaviour
         // instantiated guards it.
         if (!_instance.instantiated)
         {
-            _instance.instantiateInterstitital();
+            _instance.instantiateNativeAd();
         }
     }
 
-    void instantiateInterstitital()
+    void instantiateNativeAd()
     {
         string adUnitId = S_AdsSetting.GetNativeSmallID();
         print("[S_AdmobNativeSmall]-> instantiateInterstitital ()-ID:" + adUnitId);
         // 280x100 view at bottom-left, the same corner as the large native view.
-        interstitial = new NativeExpressAdView(adUnitId, new AdSize(280, 100), AdPosition.BottomLeft);
+        nativeAd = new NativeExpressAdView(adUnitId, new AdSize(280, 100), AdPosition.BottomLeft);
         this.instantiated = true;
-        // register Banner informations
+        // register ad events
 
-        interstitial.OnAdLoaded += this.HandleAdLoaded;
-        interstitial.OnAdFailedToLoad += this.HandleAdFailedToLoad;
-        interstitial.OnAdOpening += this.HandleAdOpened;
+        nativeAd.OnAdLoaded += this.HandleAdLoaded;
+        nativeAd.OnAdFailedToLoad += this.HandleAdFailedToLoad;
+        nativeAd.OnAdOpening += this.HandleAdOpened;
         // Both close handlers are attached to OnAdClosed. Closing clears the flag, then Closed
         // clears it again and requests a new ad.
-        interstitial.OnAdClosed += this.HandleAdClosing;
-        interstitial.OnAdClosed += this.HandleAdClosed;
-        interstitial.OnAdLeavingApplication += this.HandleAdLeftApplication;
+        nativeAd.OnAdClosed += this.HandleAdClosing;
+        nativeAd.OnAdClosed += this.HandleAdClosed;
+        nativeAd.OnAdLeavingApplication += this.HandleAdLeftApplication;
     }
 
 
@@ -98,7 +98,7 @@ public class S_AdmobNativeSmall : MonoBehaviour
         print("[S_AdmobNativeSmall]-> requestInterstitial ()");
 
         // Empty request with no test devices, the same as the large native view.
-        interstitial.LoadAd(new AdRequest.Builder().Build());
+        nativeAd.LoadAd(new AdRequest.Builder().Build());
     }
 
     public void HandleAdLoaded(object sender, System.EventArgs args)
@@ -148,14 +148,14 @@ public class S_AdmobNativeSmall : MonoBehaviour
     /// </summary>
     public void hide()
     {
-        interstitial.Hide();
+        nativeAd.Hide();
     }
 
     public void show()
     {
         // When nothing is loaded, this call only starts a load; the ad appears on a later call
         // after HandleAdLoaded.
-        if (isLoaded) { interstitial.Show(); }
+        if (isLoaded) { nativeAd.Show(); }
         else { requestInterstitial(); }
     }
 }
