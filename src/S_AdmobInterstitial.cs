@@ -57,11 +57,11 @@ public class S_AdmobInterstitial : MonoBehaviour
         // once even if several components wake.
         if (!_instance.instantiated)
         {
-            _instance.instantiateInterstitital();
+            _instance.instantiateInterstitial();
         }
     }
 
-    void instantiateInterstitital()
+    void instantiateInterstitial()
     {
         string adUnitId = S_AdsSetting.GetInterstitialID();
         print("[AdmobInterstitial]-> instantiateInterstitital ()-ID:" + adUnitId);
@@ -69,7 +69,7 @@ public class S_AdmobInterstitial : MonoBehaviour
         // starts from HandleAdClosed or HandleAdLeftApplication.
         interstitial = new InterstitialAd(adUnitId);
         this.instantiated = true;
-        // register Banner informations
+        // register ad events
 
         interstitial.OnAdLoaded += this.HandleAdLoaded;
         interstitial.OnAdFailedToLoad += this.HandleAdFailedToLoad;
