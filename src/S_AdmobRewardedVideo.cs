@@ -10,7 +10,7 @@ public class S_AdmobRewardedVideo : MonoBehaviour
     public static S_AdmobRewardedVideo _instance = null;
 
     private bool rewardBasedEventHandlersSet = false;
-    RewardBasedVideoAd Videointerstitial;
+    RewardBasedVideoAd rewardBasedVideo;
 
     private bool instantiated = false;
 
@@ -72,17 +72,17 @@ public class S_AdmobRewardedVideo : MonoBehaviour
         print("[AdmobInterstitial]-> instantiateInterstitital ()-ID:" + adUnitId);
         // RewardBasedVideoAd.Instance is one shared SDK object. The ad unit is given with each
         // LoadAd instead of at construction.
-        Videointerstitial = RewardBasedVideoAd.Instance;
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         this.instantiated = true;
-        // register Banner informations
+        // register ad events
 
         if (!rewardBasedEventHandlersSet)
         {
-            Videointerstitial.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
-            Videointerstitial.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
-            Videointerstitial.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
-            Videointerstitial.OnAdClosed += this.HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
             rewardBasedEventHandlersSet = true;
         }
     }
@@ -118,7 +118,7 @@ public class S_AdmobRewardedVideo : MonoBehaviour
             .Build();
         // The ad unit ID is read from settings again at load time rather than kept from
         // instantiateRewardedVideo.
-        Videointerstitial.LoadAd(request, S_AdsSetting.GetRewardedVideoID());
+        rewardBasedVideo.LoadAd(request, S_AdsSetting.GetRewardedVideoID());
     }
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
@@ -151,10 +151,10 @@ public class S_AdmobRewardedVideo : MonoBehaviour
     /// </summary>
     public bool Isloaded()
     {
-        return Videointerstitial.IsLoaded();
+        return rewardBasedVideo.IsLoaded();
     }
     public void show()
     {
-        if (Videointerstitial.IsLoaded()) { Videointerstitial.Show(); } else { requestInterstitial(); }
+        if (rewardBasedVideo.IsLoaded()) { rewardBasedVideo.Show(); } else { requestInterstitial(); }
     }
 }
