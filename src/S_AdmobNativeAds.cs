@@ -19,13 +19,13 @@ public class S_AdmobNativeAds : MonoBehaviour
     void RequestNativeAd()
     {
         print("....................");
-        string add = "ca-app-pub-0000000000000000/0000000000";
+        string adUnitId = "ca-app-pub-0000000000000000/0000000000";
         // One view for the component: later requests load the next ad into it.
         if (nativead == null)
         {
-            nativead = new NativeExpressAdView(add, new AdSize(280, 250), AdPosition.TopRight);
-            nativead.OnAdFailedToLoad += new System.EventHandler<AdFailedToLoadEventArgs>(HandleOnAdFailLoaded);
-            nativead.OnAdLoaded += new System.EventHandler<System.EventArgs>(HandleOnLoaded);
+            nativead = new NativeExpressAdView(adUnitId, new AdSize(280, 250), AdPosition.TopRight);
+            nativead.OnAdFailedToLoad += HandleOnAdFailLoaded;
+            nativead.OnAdLoaded += HandleOnLoaded;
         }
         nativead.LoadAd(new AdRequest.Builder().Build());
     }
