@@ -89,7 +89,7 @@ public class S_AdsSetting : MonoBehaviour {
 	/// Static, so only the first S_AdsSetting to start copies the IDs and initializes the networks.
 	/// Later copies in reloaded scenes do nothing.
 	/// </summary>
-	static bool Setting_Instant;
+	static bool Setting_Instantiated;
 	
 	
 	
@@ -101,9 +101,9 @@ public class S_AdsSetting : MonoBehaviour {
 	void Start () {
 		
 		
-		if(!Setting_Instant)
+		if(!Setting_Instantiated)
 		{	
-			Setting_Instant = true;
+			Setting_Instantiated = true;
 			
 			VideoTurn_Or_Interstitial = true;
 			
